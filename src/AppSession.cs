@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using Microsoft.Web.WebView2.Core;
 using Microsoft.Web.WebView2.WinForms;
 using Mapster;
-using Obsalin.Shared.Common;
-using Obsalin.Shared.Model.Response;
 
 namespace Obsalin
 {

@@ -1,8 +1,4 @@
 using Newtonsoft.Json;
-using Obsalin.Properties;
-using Serenity.Data;
-using Serenity.Services;
-using Serenity.Web;
 
 namespace Obsalin
 {
