@@ -3,6 +3,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Obsalin;
 using Xunit;
@@ -41,6 +42,18 @@ namespace GartaRel.Tests
                 Application.DoEvents();
                 Thread.Sleep(20);
             }
+        }
+
+        /// <summary>The task's result, pumping the windows' messages meanwhile.</summary>
+        protected static T Wait<T>(Task<T> task)
+        {
+            Wait((Task)task);
+            return task.Result;
+        }
+
+        protected static void Wait(Task task)
+        {
+            Pump(() => task.IsCompleted, 35000);
         }
 
         /// <summary>The tool window, as the main window holds it once shown.</summary>
