@@ -85,7 +85,7 @@ namespace Obsalin
         public void AddLog(string message, string type, bool show)
         {
             var log = new Log { Time = DateTime.Now, Type = type, Message = message };
-            lock (logs) logs.Add(log);
+            logs.Add(log);
             if (show) OnUi(() => TxtLog.AppendText($"{log.Time:HH:mm:ss} [{type}] {message}{Environment.NewLine}"));
         }
 
@@ -109,11 +109,8 @@ namespace Obsalin
         /// </summary>
         public void SaveSession(bool showLog)
         {
-            lock (logs)
-            {
-                Session.SetData(Result.Datas, logs);
-                File.WriteAllText(SessionPath, JsonConvert.SerializeObject(Session, Formatting.Indented));
-            }
+            Session.SetData(Result.Datas, logs);
+            File.WriteAllText(SessionPath, JsonConvert.SerializeObject(Session, Formatting.Indented));
             if (showLog) AddLog(SessionPath, "Info", true);
         }
     }

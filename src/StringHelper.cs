@@ -12,7 +12,7 @@ namespace Obsalin
         {
             if (!initials.IsNullOrEmpty() && !initials.Split(',').Any(x => phone.StartsWith(x)))
                 return "";
-            return (format ?? "").ReplaceByEmpty("{", "}") + phone;
+            return format.ReplaceByEmpty("{", "}") + phone;
         }
     }
 }

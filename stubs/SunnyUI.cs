@@ -16,8 +16,6 @@ namespace Sunny.UI
             btnOK = new Button { Name = "btnOK", Text = "OK", DialogResult = DialogResult.OK };
             buttons.Controls.AddRange(new Control[] { btnCancel, btnOK });
             Controls.Add(buttons);
-            AcceptButton = btnOK;
-            CancelButton = btnCancel;
         }
     }
 
