@@ -105,13 +105,12 @@ namespace Obsalin
         }
 
         /// <summary>
-        /// Writes the session, its results and log included, to the session file.
+        /// Writes the session, its results and log included, to the session file (every caller passes false).
         /// </summary>
-        public void SaveSession(bool showLog)
+        public void SaveSession(bool show)
         {
             Session.SetData(Result.Datas, logs);
             File.WriteAllText(SessionPath, JsonConvert.SerializeObject(Session, Formatting.Indented));
-            if (showLog) AddLog(SessionPath, "Info", true);
         }
     }
 }
