@@ -54,7 +54,7 @@ namespace Obsalin
                     if (bt == null)
                     {
                         AddLog(global::Module1.SERT("ՙյշժջմգԺ\u0558յբԺՔյծԺ՜յկմվ", 1124074778), global::Module1.SERT("", 117613264), true);
-                        return;
+                        continue;
                     }
 
                     await bt.EvaluateFunctionAsync(global::Module1.SERT("ᄢᅧᅺᅹᅧᄢᅩᄴᄤᄵᄨᄫᄫᄎᄩᄳᄨᄑᄮᄢᄰᅯᅮ", 195891527));
@@ -181,11 +181,11 @@ namespace Obsalin
                         if (tbtPhone2.Length > 0)
                         {
                             Dt.Phone2 = await tbtPhone2.First().EvaluateFunctionAsync<string>(global::Module1.SERT("〉がけげが〉あ々。。〉〞〸〉〔〘", 2142056556), tbtPhone2.First());
-                            if (!string.IsNullOrEmpty(Dt.Phone))
+                            if (!string.IsNullOrEmpty(Dt.Phone2))
                             {
-                                Dt.Phone = Dt.Phone.ExtractNumber();
-                                if (Dt.Phone.StartsWith(global::Module1.SERT("\uF4F4\uF4F3", 2096952512)))
-                                    Dt.Phone = Dt.Phone.ReplaceFirst(global::Module1.SERT("᭩᭮", 65346397), "");
+                                Dt.Phone2 = Dt.Phone2.ExtractNumber();
+                                if (Dt.Phone2.StartsWith(global::Module1.SERT("\uF4F4\uF4F3", 2096952512)))
+                                    Dt.Phone2 = Dt.Phone2.ReplaceFirst(global::Module1.SERT("᭩᭮", 65346397), "");
                             }
                             if (!string.IsNullOrEmpty(Dt.Phone2))
                             {
@@ -234,7 +234,7 @@ namespace Obsalin
                             ShowWaiting(lWait);
                             await Task.Delay(lWait * 500);
 
-                            Browser.NavigateAndWaitAsync(temporaryRoute ?? "", 30000);
+                            await Browser.NavigateAndWaitAsync(temporaryRoute ?? "", 30000);
                             await Task.Delay(500);
                             ProgressPercent = 15;
 
@@ -393,6 +393,9 @@ namespace Obsalin
             catch (Exception ex)
             {
                 AddLog(string.Format(global::Module1.SERT("⛌⛎⚷⛜⚹⛈⛑⚾⛑⚹⛈⛑⚾⛑", 488159132), ProgressPercent, ex.Message), global::Module1.SERT("佱但但佛但", 709185332), true);
+                StopScrape();
+                timerSaveSetting.Enabled = false;
+                SaveSession(false);
             }
         }
     }

@@ -15,7 +15,7 @@ namespace GartaRel.Tests
         private static string Missing => global::Module1.SERT("ՙյշժջմգԺ\u0558յբԺՔյծԺ՜յկմվ", 1124074778);
 
         [Fact]
-        public void StartLoadsTheFirstTargetAndLogsTheMissingElement()
+        public void StartLogsTheMissingElementAndGoesOnToTheNextTarget()
         {
             var targets = new[] { new LeadTarget { Id = "1", Url = Page, Name = "Toko A" }, new LeadTarget { Id = "2", Url = Page + "?b", Name = "Toko B" } };
             File.WriteAllText("GartaRel.json", JsonConvert.SerializeObject(new { Cfg = new AppSettings(), Targets = targets }));
@@ -25,13 +25,16 @@ namespace GartaRel.Tests
             Pump(() => log.Text.Contains(Missing), 40000);
 
             Assert.Contains(Missing, log.Text);
-            Assert.Equal(Page, tool.Browser.WebView.CoreWebView2.Source);
+            // A lead without the element is passed over: the run goes on to the next one.
+            Assert.Equal(Page + "?b", tool.Browser.WebView.CoreWebView2.Source);
             Assert.Equal("Toko A", Wait(Wait(tool.Driver.XPathAsync("//h1")).Single().EvaluateFunctionAsync<string>("e => e.innerText")));
             Assert.Equal(2, Find<ProgressBar>(tool, "Progres").Maximum);
             Find<Button>(tool, "BtnStop").PerformClick();
             var saved = JsonConvert.DeserializeObject<AppSession>(File.ReadAllText("GartaRel.json"));
-            Assert.Equal(Missing, saved.Logs.Last().Message);
+            Assert.Equal(new[] { "", Missing, "" }, saved.Logs.Select(x => x.Message));
             Assert.False(saved.IsProcessing);
+            // The second target's wait ends before the window goes.
+            Pump(() => log.Text.Split('\n').Count(x => x.Contains(Missing)) == 2, 40000);
         }
 
         [Fact]
