@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using Mapster;
 
 namespace Obsalin
 {
@@ -25,9 +26,11 @@ namespace Obsalin
 
         private void BtnSettings_Click(object sender, EventArgs e)
         {
+            var cfg = Session.Cfg.Adapt<AppSettings>();
             using (var frm = new FrmGartaRelSetting(Session))
             {
                 if (frm.ShowDialog() == DialogResult.OK) SaveSession(false);
+                else Session.Cfg = cfg;
             }
         }
     }

@@ -154,6 +154,8 @@ namespace Obsalin
             catch (Exception ex)
             {
                 App.Debug(string.Format("例外于界面操作({0})：\n{1}", err, ex.Message), "FrmGartaRelSetting");
+                DialogResult = DialogResult.None;
+                MessageBox.Show(this, ex.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
         }
 

@@ -1,5 +1,7 @@
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
+using Newtonsoft.Json;
 using Obsalin;
 using Xunit;
 
@@ -34,6 +36,37 @@ namespace GartaRel.Tests
                 Assert.Equal(BaseConfig<CT>.Current.Options, Find<TabPage>(dlg, "TabOptions").Text);
                 Find<Button>(dlg, "btnCancel").PerformClick();
             });
+        }
+
+        [Fact]
+        public void CancelAndABadIntervalLeaveTheSettingsAsTheyWere()
+        {
+            var tool = Start();
+            var before = JsonConvert.SerializeObject(tool.Session.Cfg);
+            Click(tool, "BtnSettings", dlg =>
+            {
+                Find<CheckBox>(dlg, "IsSaveOnlyHasPhone").Checked = true;
+                Find<ComboBox>(dlg, "PhoneFormat").SelectedIndex = 1;
+                Find<Button>(dlg, "btnCancel").PerformClick();
+            });
+            Form message = null;
+            Click(tool, "BtnSettings", dlg =>
+            {
+                Find<TextBox>(dlg, "Username").Text = "bob";
+                Find<TextBox>(dlg, "IntervalDetailMin").Text = "x";
+                var timer = new Timer { Interval = 200, Enabled = true };
+                timer.Tick += (s, e) =>
+                {
+                    message = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x != dlg && x.Modal);
+                    message?.Close();
+                };
+                Find<Button>(dlg, "btnOK").PerformClick();
+                timer.Dispose();
+                if (dlg.Visible) Find<Button>(dlg, "btnCancel").PerformClick();
+            });
+            Assert.NotNull(message);
+            Assert.Equal(before, JsonConvert.SerializeObject(tool.Session.Cfg));
+            Assert.False(File.Exists("GartaRel.json"));
         }
 
         [Fact]
