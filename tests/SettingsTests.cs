@@ -57,8 +57,10 @@ namespace GartaRel.Tests
                 var timer = new Timer { Interval = 200, Enabled = true };
                 timer.Tick += (s, e) =>
                 {
-                    message = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x != dlg && x.Modal);
-                    message?.Close();
+                    var found = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x != dlg && x.Modal);
+                    if (found == null) return;
+                    message = found;
+                    found.Close();
                 };
                 Find<Button>(dlg, "btnOK").PerformClick();
                 timer.Dispose();
