@@ -15,61 +15,61 @@ namespace Obsalin
     {
         public async void ScrapeDetail()
         {
-            var ProgressPercent = 0;
+            var Step = 0;
             Session.LastProcess = global::Module1.SERT("", 1261227767);
-            var ProgressDescription = "";
+            var LastUrl = "";
             try
             {
-                ProgressPercent = 1;
+                Step = 1;
                 var Index = 0;
                 var Total = Session.Targets.Count;
                 Invoke(new Action(() => { Progres.Value = 0; Progres.Maximum = Total; }));
-                ProgressPercent = 2;
+                Step = 2;
                 var Datas = Session.Targets.ToList();
                 foreach (var lead in Datas)
                 {
                     if (!Session.IsProcessing) return;
-                    ProgressPercent = 3;
+                    Step = 3;
                     var Dt = lead.Adapt<Lead>();
                     Index++;
-                    ProgressDescription = Dt.Url;
+                    LastUrl = Dt.Url;
 
                     AddLog(string.Format(global::Module1.SERT("", 10517045), BaseConfig<CT>.Current.GetDetail, Index, Total, Dt.Name), global::Module1.SERT("뺙뺾뺶뺿", 861126352), true);
                     await Browser.NavigateAndWaitAsync(Dt.Url, 30000);
 
                     if (!Session.IsProcessing) return;
-                    ProgressPercent = 5;
-                    var temporaryRoute = "";
+                    Step = 5;
+                    var detailUrl = "";
                     Dt.ExtId = null;
                     Dt.Category = Session.Category;
-                    ProgressPercent = 6;
+                    Step = 6;
                     if (IsDevelopment)
                     {
                         App.IsiListKode(ToolId,301, global::Module1.SERT("堦堫堮堯堸堦堫堮堫堤堼堫堬堨堮堪堡堤", 272468821), global::Module1.SERT("", 2035586395));
                     }
-                    var SelectorPhoto = App.ProsesCode(ToolId, global::Module1.SERT("", 1751612242));
-                    if (SelectorPhoto.IsNullOrEmpty())
-                        SelectorPhoto = global::Module1.SERT("", 257609726);
-                    var bt = await WebView2Helper.WaitElementSafe(Driver, SelectorPhoto, true, 30000);
-                    if (bt == null)
+                    var SelectorContainer = App.ProsesCode(ToolId, global::Module1.SERT("", 1751612242));
+                    if (SelectorContainer.IsNullOrEmpty())
+                        SelectorContainer = global::Module1.SERT("", 257609726);
+                    var container = await WebView2Helper.WaitElementSafe(Driver, SelectorContainer, true, 30000);
+                    if (container == null)
                     {
                         AddLog(global::Module1.SERT("ՙյշժջմգԺ\u0558յբԺՔյծԺ՜յկմվ", 1124074778), global::Module1.SERT("", 117613264), true);
                         continue;
                     }
 
-                    await bt.EvaluateFunctionAsync(global::Module1.SERT("ᄢᅧᅺᅹᅧᄢᅩᄴᄤᄵᄨᄫᄫᄎᄩᄳᄨᄑᄮᄢᄰᅯᅮ", 195891527));
+                    await container.EvaluateFunctionAsync(global::Module1.SERT("ᄢᅧᅺᅹᅧᄢᅩᄴᄤᄵᄨᄫᄫᄎᄩᄳᄨᄑᄮᄢᄰᅯᅮ", 195891527));
 
-                    ProgressPercent = 7;
+                    Step = 7;
                     if (IsDevelopment)
                     {
                         App.IsiListKode(ToolId,301, global::Module1.SERT("ᗁᗣᗲᗂᗣᗲᗧᗯᗪᗙᗈᗧᗫᗣ", 418977158), global::Module1.SERT("", 1639403641));
                     }
-                    var PSelectorPhoto = App.ProsesCode(ToolId, global::Module1.SERT("", 810365022));
-                    if (PSelectorPhoto.IsNullOrEmpty())
-                        PSelectorPhoto = global::Module1.SERT("", 1467593411);
-                    var bgs = await bt.XPathAsync(PSelectorPhoto);
-                    if (bgs.Length > 0)
-                        Dt.Name = await bgs.First().EvaluateFunctionAsync<string>(global::Module1.SERT("", 854674051), bgs.First());
+                    var SelectorName = App.ProsesCode(ToolId, global::Module1.SERT("", 810365022));
+                    if (SelectorName.IsNullOrEmpty())
+                        SelectorName = global::Module1.SERT("", 1467593411);
+                    var gpName = await container.XPathAsync(SelectorName);
+                    if (gpName.Length > 0)
+                        Dt.Name = await gpName.First().EvaluateFunctionAsync<string>(global::Module1.SERT("", 854674051), gpName.First());
                     if (IsDevelopment)
                     {
                         App.IsiListKode(ToolId,301, global::Module1.SERT("", 1336634393), global::Module1.SERT("", 1965023171));
@@ -77,18 +77,18 @@ namespace Obsalin
                     var SelectorLink = App.ProsesCode(ToolId, global::Module1.SERT("", 508652657));
                     if (SelectorLink.IsNullOrEmpty())
                         SelectorLink = global::Module1.SERT("╫╪╪┶┵┤┫┞┦┪┫┱┤┬┫┶╭┅┦┩┤┶┶╩╢┷┠┩╨┷┤┱┬┫┢╢╬┘╪╫╫", 704062789);
-                    var gpLink = await bt.XPathAsync(SelectorLink);
+                    var gpLink = await container.XPathAsync(SelectorLink);
                     do
                     {
                         if (gpLink.Length > 0)
                         {
-                            temporaryRoute = await gpLink.First().EvaluateFunctionAsync<string>(global::Module1.SERT("㏘㏙㏛㐜㐑㏘㏙㏛㐌", 1357501369), gpLink.First());
-                            if (string.IsNullOrEmpty(temporaryRoute))
+                            detailUrl = await gpLink.First().EvaluateFunctionAsync<string>(global::Module1.SERT("㏘㏙㏛㐜㐑㏘㏙㏛㐌", 1357501369), gpLink.First());
+                            if (string.IsNullOrEmpty(detailUrl))
                                 break;
-                            var Area = temporaryRoute.Split(new char[] { '/' });
-                            if (Area.Length > 0)
+                            var UrlParts = detailUrl.Split(new char[] { '/' });
+                            if (UrlParts.Length > 0)
                             {
-                                Dt.ExtId = Area.Last();
+                                Dt.ExtId = UrlParts.Last();
                                 var DataFind = Result.Datas.Where(x =>
                                 {
                                     if (x.ExtId == null) return false;
@@ -96,14 +96,14 @@ namespace Obsalin
                                 }).FirstOrDefault();
                                 if (DataFind != null)
                                 {
-                                    AddLog(string.Format(global::Module1.SERT("", 813495170), ProgressPercent, Dt.Url, BaseConfig<CT>.Current.DuplicateData), global::Module1.SERT("滯滈滀滉", 1522953894), true);
+                                    AddLog(string.Format(global::Module1.SERT("", 813495170), Step, Dt.Url, BaseConfig<CT>.Current.DuplicateData), global::Module1.SERT("滯滈滀滉", 1522953894), true);
                                     Session.Targets.RemoveAll(x => x.Id == Dt.ExtId);
                                     break;
                                 }
                             }
                         }
 
-                        ProgressPercent = 9;
+                        Step = 9;
                         if (IsDevelopment)
                         {
                             App.IsiListKode(ToolId,301, global::Module1.SERT("", 289659873), global::Module1.SERT("", 1589679641));
@@ -111,11 +111,11 @@ namespace Obsalin
                         var SelectorImage = App.ProsesCode(ToolId, global::Module1.SERT("䷉䷫䷺䷊䷫䷺䷯䷧䷢䷑䷇䷣䷯䷩䷫", 346115470));
                         if (SelectorImage.IsNullOrEmpty())
                             SelectorImage = global::Module1.SERT("", 1343200796);
-                        var gpImage = await bt.XPathAsync(SelectorImage);
+                        var gpImage = await container.XPathAsync(SelectorImage);
                         if (gpImage.Length > 0)
                             Dt.Photo = await gpImage[0].EvaluateFunctionAsync<string>(global::Module1.SERT("", 389181412), gpImage[0]);
 
-                        ProgressPercent = 11;
+                        Step = 11;
                         if (IsDevelopment)
                         {
                             App.IsiListKode(ToolId,301, global::Module1.SERT("", 2138890238), global::Module1.SERT("", 1636814011));
@@ -146,7 +146,7 @@ namespace Obsalin
                             Dt.Country = global::Module1.SERT("", 1275909207);
                         }
 
-                        ProgressPercent = 12;
+                        Step = 12;
                         if (IsDevelopment)
                         {
                             App.IsiListKode(ToolId,301, global::Module1.SERT("", 652181057), global::Module1.SERT("", 707886793));
@@ -154,10 +154,10 @@ namespace Obsalin
                         var SelectorPhone = App.ProsesCode(ToolId, global::Module1.SERT("᭴᭖ᭇ᭷᭖ᭇ᭒᭚᭟᭬᭣᭛᭜᭝᭖", 1933122355));
                         if (SelectorPhone.IsNullOrEmpty())
                             SelectorPhone = global::Module1.SERT("ᘨᘩᘩᙧᙝᙥᙩᙨᙲᙧᙯᙨᙵᘮᙆᙢᙧᙲᙧᘫᙡᙲᙫᘫᙣᙪᙣᙫᙣᙨᙲᘪᘡᙢᙣᙧᙪᙣᙴᘫᙥᙩᙨᙲᙧᙥᙲᘫᙶ᙮ᙩᙨᙣᘫᙪᙯᙨ᙭ᘡᘯᙛ", 1428428294);
-                        var gp2 = await bt.XPathAsync(SelectorPhone);
-                        if (gp2.Length > 0)
+                        var gpPhone = await container.XPathAsync(SelectorPhone);
+                        if (gpPhone.Length > 0)
                         {
-                            Dt.Phone = await gp2.First().EvaluateFunctionAsync<string>(global::Module1.SERT("", 246722801), gp2.First());
+                            Dt.Phone = await gpPhone.First().EvaluateFunctionAsync<string>(global::Module1.SERT("", 246722801), gpPhone.First());
                             if (!string.IsNullOrEmpty(Dt.Phone))
                             {
                                 Dt.Phone = Dt.Phone.ExtractNumber();
@@ -207,10 +207,10 @@ namespace Obsalin
                         var SelectorRating = App.ProsesCode(ToolId, global::Module1.SERT("", 158906471));
                         if (SelectorRating.IsNullOrEmpty())
                             SelectorRating = global::Module1.SERT("ࠕ࠘࠘ࡕࡖࡒࡔࡇࡕࡘࡘࡔࡒ", 1611897838);
-                        var tbt0 = await WebView2Helper.FindElementsSafe(Driver, SelectorRating, true);
-                        if (tbt0.Length > 0)
+                        var tbtRating = await WebView2Helper.FindElementsSafe(Driver, SelectorRating, true);
+                        if (tbtRating.Length > 0)
                         {
-                            Dt.Rating = await tbt0.First().EvaluateFunctionAsync<string>(global::Module1.SERT("", 856545355), tbt0.First());
+                            Dt.Rating = await tbtRating.First().EvaluateFunctionAsync<string>(global::Module1.SERT("", 856545355), tbtRating.First());
                         }
 
                         if (IsDevelopment)
@@ -220,23 +220,23 @@ namespace Obsalin
                         var SelectorReviews = App.ProsesCode(ToolId, global::Module1.SERT("", 1544940470));
                         if (SelectorReviews.IsNullOrEmpty())
                             SelectorReviews = global::Module1.SERT("", 591903604);
-                        var tbt1 = await WebView2Helper.FindElementsSafe(Driver, SelectorReviews, true);
-                        if (tbt1.Length > 0)
+                        var tbtReviews = await WebView2Helper.FindElementsSafe(Driver, SelectorReviews, true);
+                        if (tbtReviews.Length > 0)
                         {
-                            Dt.Reviews = await tbt1.First().EvaluateFunctionAsync<string>(global::Module1.SERT("", 1432383254), tbt1.First());
+                            Dt.Reviews = await tbtReviews.First().EvaluateFunctionAsync<string>(global::Module1.SERT("", 1432383254), tbtReviews.First());
                             Dt.Reviews = Dt.Reviews.ReplaceByEmpty(global::Module1.SERT("옮", 272549382), global::Module1.SERT("䇿", 1740980694));
                         }
-                        ProgressPercent = 14;
+                        Step = 14;
 
-                        if (!string.IsNullOrEmpty(temporaryRoute))
+                        if (!string.IsNullOrEmpty(detailUrl))
                         {
                             var lWait = new RandomGenerator().RandomNumber(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax);
                             ShowWaiting(lWait);
                             await Task.Delay(lWait * 500);
 
-                            await Browser.NavigateAndWaitAsync(temporaryRoute ?? "", 30000);
+                            await Browser.NavigateAndWaitAsync(detailUrl, 30000);
                             await Task.Delay(500);
-                            ProgressPercent = 15;
+                            Step = 15;
 
                             if (IsDevelopment)
                             {
@@ -255,7 +255,7 @@ namespace Obsalin
                             {
                                 App.IsiListKode(ToolId,301, global::Module1.SERT("", 742324024), global::Module1.SERT("᭬᭫᭭᭯᭸᭺᭠ᬿ᭳᭨᭪᭰᭺᭠᭱᭨᭪᭟᮳ᬿᭆ᭡", 587817621));
                             }
-                            ProgressPercent = 16;
+                            Step = 16;
 
                             var SelectorWebsite = App.ProsesCode(ToolId, global::Module1.SERT("", 1502139507));
                             if (SelectorWebsite.IsNullOrEmpty())
@@ -265,7 +265,7 @@ namespace Obsalin
                             {
                                 Dt.Website = await tbtWebsite[0].EvaluateFunctionAsync<string>(global::Module1.SERT("", 2030217653), tbtWebsite[0]);
                             }
-                            ProgressPercent = 17;
+                            Step = 17;
                             if (IsDevelopment)
                             {
                                 App.IsiListKode(ToolId,301, global::Module1.SERT("", 1925726990), global::Module1.SERT("", 599877132));
@@ -314,26 +314,26 @@ namespace Obsalin
 
                             if (!Dt.ExtId.IsNullOrEmpty())
                             {
-                                var Dt2 = Result.Datas.Where(x =>
+                                var SamePhone = Result.Datas.Where(x =>
                                 {
                                     if (x.Phone == null) return false;
                                     if (x.ExtId == null) return false;
                                     if (x.Phone == Dt.Phone) return true;
                                     return false;
                                 }).FirstOrDefault();
-                                if (Dt2 != null)
+                                if (SamePhone != null)
                                 {
-                                    AddLog(string.Format(global::Module1.SERT("", 485092619), ProgressPercent, Dt.Url, BaseConfig<CT>.Current.DuplicateData), global::Module1.SERT("ϕϲϺϳ", 1637090204), true);
+                                    AddLog(string.Format(global::Module1.SERT("", 485092619), Step, Dt.Url, BaseConfig<CT>.Current.DuplicateData), global::Module1.SERT("ϕϲϺϳ", 1637090204), true);
                                     Session.Targets.RemoveAll(x => x.Id == Dt.ExtId);
                                     break;
                                 }
                             }
                         }
 
-                        ProgressPercent = 16;
+                        Step = 16;
                         if (!Dt.ExtId.IsNullOrEmpty())
                         {
-                            ProgressPercent = 19;
+                            Step = 19;
                             Session.Targets.RemoveAll(x => x.Id == Dt.ExtId);
                             Result.AddData(Dt);
                             TabResult tabRes = new TabResult();
@@ -353,46 +353,46 @@ namespace Obsalin
                             SaveSession(false);
                             FrmMenu.UpdateTabMenu(Account, Result.Datas.Count.ToString());
                         }
-                        ProgressPercent = 17;
+                        Step = 17;
                         Invoke(new Action(() => { Progres.Value += 1; }));
-                        ProgressPercent = 18;
+                        Step = 18;
                         if (Session.IsDebug)
                         {
                             AddLog(JsonConvert.SerializeObject(Dt), global::Module1.SERT("\uE4EB\uE4CC\uE4C4\uE4CD", 1911284898), true);
                         }
                         if (Session.IsProcessing == false) return;
                     } while (false);
-                    ProgressPercent = 19;
+                    Step = 19;
                     var lWait2 = new RandomGenerator().RandomNumber(Session.Cfg.IntervalDetailMin, Session.Cfg.IntervalDetailMax);
                     ShowWaiting(lWait2);
                     await Task.Delay(lWait2 * 1000);
                 }
-                ProgressPercent = 20;
+                Step = 20;
                 StopScrape();
                 timerSaveSetting.Enabled = false;
                 Session.LastProcess = global::Module1.SERT("矟矜矝矪矢矤矤矜矝矪矮矦矤矤", 603864971);
                 Session.LastUpdate = DateTime.Now;
                 SaveSession(false);
-                ProgressPercent = 21;
-                var ProgresMinutes = 10000;
-                var MovePercent = 0;
-                while (MovePercent < (ProgresMinutes / 100))
+                Step = 21;
+                var MaxWaitMs = 10000;
+                var Tries = 0;
+                while (Tries < (MaxWaitMs / 100))
                 {
-                    var Contador = Result.Datas.Where(x => x.Progres < 2).Count();
-                    if (Contador == 0) break;
+                    var Pending = Result.Datas.Where(x => x.Progres < 2).Count();
+                    if (Pending == 0) break;
 
                     await Task.Delay(100);
-                    MovePercent++;
+                    Tries++;
                 }
-                ProgressPercent = 22;
-                Browser.WebView.CoreWebView2.Navigate(ProgressDescription);
+                Step = 22;
+                Browser.WebView.CoreWebView2.Navigate(LastUrl);
                 var compMsg = BaseConfig<CT>.Current.Completed.Replace(global::Module1.SERT("", 1377034184), ToolName);
                 AddLog(compMsg, global::Module1.SERT("\uE99E\uE9B9\uE9B1\uE9B8", 1524361687), true);
                 ShowSuccessDialog(compMsg, true);
             }
             catch (Exception ex)
             {
-                AddLog(string.Format(global::Module1.SERT("⛌⛎⚷⛜⚹⛈⛑⚾⛑⚹⛈⛑⚾⛑", 488159132), ProgressPercent, ex.Message), global::Module1.SERT("佱但但佛但", 709185332), true);
+                AddLog(string.Format(global::Module1.SERT("⛌⛎⚷⛜⚹⛈⛑⚾⛑⚹⛈⛑⚾⛑", 488159132), Step, ex.Message), global::Module1.SERT("佱但但佛但", 709185332), true);
                 StopScrape();
                 timerSaveSetting.Enabled = false;
                 SaveSession(false);
